@@ -66,7 +66,8 @@ namespace galmezo.controls
         }
         void parentForm_Move(object sender, EventArgs e)
         {
-            SetPopupPosition();
+            if (popupForm != null)
+                SetPopupPosition();
         }
         void _RollDownToShow_VisibleChanged(object sender, EventArgs e)
         {
