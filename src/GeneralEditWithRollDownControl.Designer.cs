@@ -10,6 +10,12 @@ namespace galmezo.controls
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                if (popupForm != null)
+                    popupForm.Close();
+                rollDownControls.Remove(this);
+            }
             base.Dispose(disposing);
         }
 

@@ -13,9 +13,9 @@ namespace galmezo.controls
     public partial class GeneralEditWithRollDownControl : generalEdit
     {
         /// <summary>
-        /// This list is shared by every instance. The constructor adds each control, and only the
-        /// finalizer removes it. HideAll casts its items, which holds because only this constructor
-        /// adds to it.
+        /// This list is shared by every instance. The constructor adds each control, and Dispose or
+        /// the finalizer removes it. HideAll casts its items, which holds because only this
+        /// constructor adds to it.
         /// </summary>
         private static List<UserControl> rollDownControls = new List<UserControl>();
         UserControl _RollDownToShow;
@@ -165,13 +165,14 @@ namespace galmezo.controls
             Screen popupScreen = Screen.FromControl(this);
             // The popup opens below the button only if it fits strictly above the working-area
             // bottom. Example: bottom 1040, button bottom 900, height 200 gives 1100, so it opens
-            // above at button top minus 200, clamped at 0.
+            // above at button top minus 200, clamped at the working area's top.
             if (popupScreen.WorkingArea.Bottom > ctrlRect.Bottom + popupForm.Height)
                 popupForm.Top = ctrlRect.Bottom;
             else
-                popupForm.Top = Math.Max(0, ctrlRect.Top - popupForm.Height);
-            // The popup's right edge lines up with the button's right edge, clamped at 0.
-            popupForm.Left = Math.Max(0,ctrlRect.Right - popupForm.Width);
+                popupForm.Top = Math.Max(popupScreen.WorkingArea.Top, ctrlRect.Top - popupForm.Height);
+            // The popup's right edge lines up with the button's right edge, clamped at the working
+            // area's left.
+            popupForm.Left = Math.Max(popupScreen.WorkingArea.Left,ctrlRect.Right - popupForm.Width);
         }
 
 

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Xunit;
 
@@ -163,6 +164,16 @@ namespace galmezo.controls.Tests
         }
 
         [Fact]
+        public void AControlIsReleasedOnceItsFormIsClosed()
+        {
+            WeakReference closed = OpenAndCloseAFormWithARollDown();
+            GeneralEditWithRollDownControl.HideAll();
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            Assert.False(closed.IsAlive);
+        }
+
+        [Fact]
         public void RollDownToShowRefusesAControlWithoutIRollDownControlAndIgnoresNull()
         {
             Assert.Throws<Exception>(() => edit.RollDownToShow = new UserControl());
@@ -175,6 +186,19 @@ namespace galmezo.controls.Tests
         {
             edit.BackColor = Color.Yellow;
             Assert.Equal(Color.Yellow, edit.edt.BackColor);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static WeakReference OpenAndCloseAFormWithARollDown()
+        {
+            Form other = new Form();
+            GeneralEditWithRollDownControl opened = new GeneralEditWithRollDownControl();
+            other.Controls.Add(opened);
+            opened.RollDownToShow = new TestRollDown();
+            other.Show();
+            opened.ShowRollDown();
+            other.Close();
+            return new WeakReference(opened);
         }
 
         Rectangle ButtonOnScreen()
