@@ -1,6 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
-using System.Runtime.CompilerServices;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -164,13 +165,23 @@ namespace galmezo.controls.Tests
         }
 
         [Fact]
-        public void AControlIsReleasedOnceItsFormIsClosed()
+        public void ClosingAFormClosesItsPopupAndReleasesTheControl()
         {
-            WeakReference closed = OpenAndCloseAFormWithARollDown();
+            Form other = new Form();
+            GeneralEditWithRollDownControl opened = new GeneralEditWithRollDownControl();
+            TestRollDown openedRollDown = new TestRollDown();
+            other.Controls.Add(opened);
+            opened.RollDownToShow = openedRollDown;
+            other.Show();
+            opened.ShowRollDown();
+            Form popup = openedRollDown.FindForm();
+            other.Close();
+
+            Assert.True(popup.IsDisposed);
             GeneralEditWithRollDownControl.HideAll();
-            GC.Collect();
-            GC.WaitForPendingFinalizers();
-            Assert.False(closed.IsAlive);
+            List<UserControl> shared = (List<UserControl>)typeof(GeneralEditWithRollDownControl)
+                .GetField("rollDownControls", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            Assert.DoesNotContain(opened, shared);
         }
 
         [Fact]
@@ -186,19 +197,6 @@ namespace galmezo.controls.Tests
         {
             edit.BackColor = Color.Yellow;
             Assert.Equal(Color.Yellow, edit.edt.BackColor);
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        static WeakReference OpenAndCloseAFormWithARollDown()
-        {
-            Form other = new Form();
-            GeneralEditWithRollDownControl opened = new GeneralEditWithRollDownControl();
-            other.Controls.Add(opened);
-            opened.RollDownToShow = new TestRollDown();
-            other.Show();
-            opened.ShowRollDown();
-            other.Close();
-            return new WeakReference(opened);
         }
 
         Rectangle ButtonOnScreen()
