@@ -60,7 +60,7 @@ namespace galmezo.controls
             this.edt.Name = "edt";
             this.edt.Size = new System.Drawing.Size(215, 20);
             this.edt.TabIndex = 5;
-            this.edt.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.edt_KeyPress_1);
+            this.edt.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.edt_KeyPress);
             this.edt.KeyDown += new System.Windows.Forms.KeyEventHandler(this.edt_KeyDown);
             // 
             // generalEdit

@@ -126,7 +126,7 @@ namespace galmezo.controls
         /// never reach the box. Text set from code still gets through, and ReadOnly stays
         /// independent.
         /// </summary>
-        private void edt_KeyPress_1(object sender, KeyPressEventArgs e)
+        private void edt_KeyPress(object sender, KeyPressEventArgs e)
         {
  
             if (!this._enableEditBox)
