@@ -36,7 +36,7 @@ namespace galmezo.controls
                 if (value == null) return;
                 if (!(value is IRollDownControl))
                     throw new Exception("UserControl does not implement IRollDownControl");
-                _RollDownToShow = value as UserControl;
+                _RollDownToShow = value;
                 (_RollDownToShow as IRollDownControl).CloseRollDown += new EventHandler(GeneralEditWithRollDownControl_CloseRollDown);
                 (_RollDownToShow as IRollDownControl).TextChanged += new EventHandler(GeneralEditWithRollDownControl_Changed);
                 (_RollDownToShow as IRollDownControl).ShowPopUp += new EventHandler(GeneralEditWithRollDownControl_ShowPopUp);
@@ -59,10 +59,8 @@ namespace galmezo.controls
 
         void GeneralEditWithRollDownControl_Changed(object sender, EventArgs e)
         {
-            {
-                // Roll-down text changes are pushed into the box, which raises EditTextChanged.
-                edt.Text = (_RollDownToShow as IRollDownControl).Text;
-            }
+            // Roll-down text changes are pushed into the box, which raises EditTextChanged.
+            edt.Text = (_RollDownToShow as IRollDownControl).Text;
         }
         void parentForm_Move(object sender, EventArgs e)
         {
